@@ -413,6 +413,7 @@ class Initialisieren {
 			zv += 32;
 		}
 		w.Write (zv);
+		w.Flush ();
 	}
 
 	public static void Select_Tasten(ref Button[] taste){
