@@ -71,7 +71,7 @@ public class Player
             default:
                 return "commands: click PANEL N, toggle PANEL N, slider N VALUE, wait N, quit";
         }
-        if (!Ended) Frame();
+        Frame();
         return said + Screen();
     }
 

@@ -10,12 +10,16 @@ sealed class Game
     public readonly Player Player;
     public string Screen;
 
+    // The static fields as a new run of the program has them, before any game played.
+    private static readonly Dictionary<FieldInfo, object> Fresh = new[] { typeof(GameController), typeof(Motion) }
+        .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .ToDictionary(field => field, field => field.GetValue(null));
+
     public Game(string folder = null)
     {
         Console.SetError(TextWriter.Null);
         Folder = folder ?? Directory.CreateTempSubdirectory("sucube").FullName;
-        typeof(GameController).TypeInitializer.Invoke(null, null);
-        typeof(Motion).TypeInitializer.Invoke(null, null);
+        foreach (KeyValuePair<FieldInfo, object> field in Fresh) field.Key.SetValue(null, field.Value);
         Player = new Player(Folder);
         Screen = Player.Screen();
     }
