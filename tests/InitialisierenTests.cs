@@ -32,6 +32,10 @@ public class InitialisierenTests
                         if (field[f, p] > 0) { givens++; Assert.Equal(-field[f, p], solution[f, p]); }
                         else Assert.True(solution[f, p] > 0 && path[f, p] > 0);
                     }
+                int[,] solved = new int[7, 16];
+                for (int f = 1; f <= 6; f++)
+                    for (int p = 0; p < 16; p++) solved[f, p] = Math.Abs(solution[f, p]);
+                Assert.True(Initialisieren.Field_init_check(solved, new int[7, 16], solution));
                 Assert.True(givens < easier);
                 if (wish == records) easier = givens;
             }
@@ -49,13 +53,12 @@ public class InitialisierenTests
         Check.Field2ring(field, ref ring1, ref ring2, ref ring3);
         Check.GetCoord(f, p, ref direction, ref number);
         Check.GetRing(ref code1, ref code2, ring1, ring2, ring3, direction, number);
-        int clash = code1.First(n => n > 0 && !Enumerable.Range(0, 16).Any(q => field[f, q] == n));
-        int[,] clashing = (int[,])field.Clone(), noStep = (int[,])path.Clone(), stepped = (int[,])path.Clone();
-        clashing[f, p] = clash;
-        int[,] clashPath = (int[,])path.Clone();
+        int[,] clashing = (int[,])field.Clone(), clashPath = (int[,])path.Clone();
+        clashing[f, p] = code1.First(n => n > 0 && !Enumerable.Range(0, 16).Any(q => field[f, q] == n));
         clashPath[f, p] = 0;
         Assert.False(Initialisieren.Field_init_check(clashing, clashPath, solution));
 
+        int[,] stepped = (int[,])path.Clone(), noStep = (int[,])path.Clone();
         stepped[Enumerable.Range(1, 6).First(a => field[a, 0] > 0), 0] = 1;
         Assert.False(Initialisieren.Field_init_check(field, stepped, solution));
         noStep[f, p] = 0;
