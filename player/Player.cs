@@ -19,6 +19,8 @@ public class Player
     // Where the scene places the fields and the Select row (the normal layout of a 1280-wide screen).
     private static readonly float[,] Layout = { { 656, 538 }, { 122, 182 }, { 300, 182 }, { 478, 182 }, { 656, 182 }, { 300, 4 }, { 300, 360 }, { 300, 538 } };
 
+    private const string Usage = "commands: click PANEL N, toggle PANEL N, slider N VALUE, wait N, quit";
+
     private readonly Dictionary<string, GameObject> panels = new Dictionary<string, GameObject>();
     private readonly Dictionary<string, Component[]> scene = new Dictionary<string, Component[]>();
     private readonly GameController game;
@@ -46,7 +48,7 @@ public class Player
         string said = string.Empty;
         int number = 0, which = 0;
         if (word.Length < 2 || !int.TryParse(word[^1], out number) || (word[0] == "slider" && !int.TryParse(word[1], out which)))
-            return "commands: click PANEL N, toggle PANEL N, slider N VALUE, wait N, quit";
+            return Usage;
         switch (word[0])
         {
             case "click":
@@ -69,7 +71,7 @@ public class Player
                 for (int n = 1; n < number && !Ended; n++) Frame();
                 break;
             default:
-                return "commands: click PANEL N, toggle PANEL N, slider N VALUE, wait N, quit";
+                return Usage;
         }
         Frame();
         return said + Screen();
