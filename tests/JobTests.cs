@@ -132,6 +132,18 @@ public class JobTests
         Assert.Equal(n + "+", game.Field(2)[p]);
         game.Do("click PlayingField 128");
         Assert.Equal(".", game.Field(2)[p]);
+
+        // Undo in a new puzzle before any entry leaves the givens that stand where the last puzzle's entry was.
+        string Wish(int number) => game.Do("click Steuerung 4", "click Steuerung 9", "click Select " + (number - 1), "click Steuerung 11", "click Steuerung 10");
+        Wish(2);
+        (int r, int k) = Game.Empty(1);
+        game.Enter(1, r, k);
+        game.Do("click Steuerung 0", "wait 90");
+        Wish(1);
+        string given = game.Field(1)[r];
+        Assert.NotEqual(".", given);
+        game.Do("click PlayingField 128");
+        Assert.Equal(given, game.Field(1)[r]);
     }
 
     [Fact]

@@ -79,6 +79,7 @@ class Initialisieren {
 					}
 				}
 			}
+			r.Close ();
 			// Mischen
 			ok = false;																																																					
 
@@ -179,25 +180,25 @@ class Initialisieren {
 		string s2 = Application.persistentDataPath + "/";
 		//Durch das kopieren des Masterbands nach Persistent ist das Original bei einem neuen
 		//start wieder da.
-		if (File.Exists("Master1.bin")) {
-			File.Delete("Master1.bin");
+		if (File.Exists(s2 + "Master1.bin")) {
+			File.Delete(s2 + "Master1.bin");
 		}
-		if (File.Exists("Master2.bin")) {
-			File.Delete("Master2.bin");
+		if (File.Exists(s2 + "Master2.bin")) {
+			File.Delete(s2 + "Master2.bin");
 		}
-		if (File.Exists("Master3.bin")) {
-			File.Delete("Master3.bin");
+		if (File.Exists(s2 + "Master3.bin")) {
+			File.Delete(s2 + "Master3.bin");
 		}
-		if (File.Exists("Master4.bin")) {
-			File.Delete("Master4.bin");
+		if (File.Exists(s2 + "Master4.bin")) {
+			File.Delete(s2 + "Master4.bin");
 		}
 
 			WWW loadTexture = new WWW (s1 + "Master1.bin");
 			Debug.Log ("Downloaded Bytes:   " + loadTexture.bytesDownloaded);
+			while ((!loadTexture.isDone)) {
+			}
 			if (loadTexture.bytesDownloaded ==0) {
 				Application.Quit ();
-			}
-			while ((!loadTexture.isDone)) {
 			}
 
 			if (string.IsNullOrEmpty (loadTexture.error)) {

@@ -1193,7 +1193,6 @@ public class GameController : MonoBehaviour
                             if (Math.Abs(creditMax - creditNow) < 300) { creditTimer = 20; }
 
                         }
-                        if (Check.Sucube_finished(field)) { GameWon(); } // Letzte Richtigstellung als letztes Auslösen checkt
                         selectedField = fieldNumber;
                         selectedPosition = fieldPosition;
                         if (undoPointer >= 0 && undoPointer < undoMax)
@@ -1216,6 +1215,7 @@ public class GameController : MonoBehaviour
                                 if (undoPointer < undoMax - 1) { undoPointer++; }
                                 Debug.Log("++ 2 " + undoPointer);
                             }
+                            if (Check.Sucube_finished(field)) { GameWon(); } // Letzte Richtigstellung als letztes Auslösen checkt
                             if (undoPointer == 1 && gameWon == false)
                             {
                                 difficultyStart = difficulty;
@@ -1355,7 +1355,7 @@ public class GameController : MonoBehaviour
     {
         if (initAnime == false && gameWonAnime == false && gameLostAnime == false && bigAnime == false && smallAnime == false)
         {
-            undoActive = true;
+            undoActive = undoPointer > 0;
             if (undoPointer > 0)
             {
                 if (undoPointer == 1 && stat[difficultyStart - 1, hintMax, 1] > 0) { stat[difficultyStart - 1, hintMax, 1]--; }

@@ -1258,6 +1258,8 @@ class Motion {
 		}
 		if(move>=AnimeSpeed)
 			move=move-AnimeSpeed;
+		else
+			move=0;
 	
 		float posX;
 		float posY;
