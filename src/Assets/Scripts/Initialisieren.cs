@@ -57,7 +57,7 @@ class Initialisieren {
 			} else {
 				wunsch_nummer--;
 			}
-			fl.Seek ((long)(wunsch_nummer * recordlength), SeekOrigin.Begin);
+			fl.Seek (wunsch_nummer * recordlength, SeekOrigin.Begin);
 
 			b = r.ReadByte (); //Die irrelevante Zeilennummer
 
@@ -65,15 +65,15 @@ class Initialisieren {
 			for (j = 0; j < 16; j ++) {
 				for (i = 1; i < 7; i ++) {
 					b = r.ReadByte ();
-					fieldSolution [i, j] = (byte)((b >> 4) + 1);
-					field [i, j] = (byte)(b & 15);
+					fieldSolution [i, j] = (b >> 4) + 1;
+					field [i, j] = b & 15;
 				}
 			}
 			// Rotation lesen
 			for (j = 0; j < 16; j ++) {
 				for (i = 1; i < 7; i ++) {
 					b = r.ReadByte ();
-					fieldPath [i, j] = (byte)(b & 127);
+					fieldPath [i, j] = b & 127;
 					if ((b & 128) == 128) {
 						field [i, j] = 16;
 					}
