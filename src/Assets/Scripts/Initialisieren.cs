@@ -118,24 +118,24 @@ class Initialisieren {
 
 	public static bool Field_init_check(int[,] field, int[,] fieldPath, int[,] fieldSolution){
 		int n1, n, i, j, n2;
-		int[,] aa, bb, cc;
-		int[] z,z_stam,z1,z2;
+		int[,] ring1, ring2, ring3;
+		int[] ringDirection,ringNumber,code1,code2;
 		int[,] f = new int[7,16];
-		aa=new int[4, 16];
-		bb=new int[4, 16];
-		cc=new int[4, 16];
-		z=new int[2];
-		z_stam=new int[2];
-		z1=new int[16];
-		z2=new int[16];
-		Check.Field2ring (field, ref aa, ref bb, ref cc);
+		ring1=new int[4, 16];
+		ring2=new int[4, 16];
+		ring3=new int[4, 16];
+		ringDirection=new int[2];
+		ringNumber=new int[2];
+		code1=new int[16];
+		code2=new int[16];
+		Check.Field2ring (field, ref ring1, ref ring2, ref ring3);
 		for (n1 = 1; n1 < 7; n1++) {
 			for (n = 0; n < 16; n++) {
 				if (field [n1, n] > 0) {
-					Check.GetCoord (n1, n, ref z, ref z_stam);
-					Check.GetRing (ref z1, ref z2, aa, bb, cc, z, z_stam);
-					i = Check.Sucube_test (z1);
-					j = Check.Sucube_test (z2);
+					Check.GetCoord (n1, n, ref ringDirection, ref ringNumber);
+					Check.GetRing (ref code1, ref code2, ring1, ring2, ring3, ringDirection, ringNumber);
+					i = Check.Sucube_test (code1);
+					j = Check.Sucube_test (code2);
 					if (i == 0 | j == 0) {
 						Debug.Log ("Test 1 versagt in erg1 und erg2");
 						return false;
@@ -193,46 +193,46 @@ class Initialisieren {
 			File.Delete(s2 + "Master4.bin");
 		}
 
-			WWW loadTexture = new WWW (s1 + "Master1.bin");
-			Debug.Log ("Downloaded Bytes:   " + loadTexture.bytesDownloaded);
-			while ((!loadTexture.isDone)) {
+			WWW loadMaster = new WWW (s1 + "Master1.bin");
+			Debug.Log ("Downloaded Bytes:   " + loadMaster.bytesDownloaded);
+			while ((!loadMaster.isDone)) {
 			}
-			if (loadTexture.bytesDownloaded ==0) {
+			if (loadMaster.bytesDownloaded ==0) {
 				Application.Quit ();
 			}
 
-			if (string.IsNullOrEmpty (loadTexture.error)) {
-				System.IO.File.WriteAllBytes (s2 + "Master1.bin", loadTexture.bytes);
+			if (string.IsNullOrEmpty (loadMaster.error)) {
+				System.IO.File.WriteAllBytes (s2 + "Master1.bin", loadMaster.bytes);
 			} else {
 				Debug.Log ("Fehler beim www lesen");
 			}
 			//----------------------------------
-			loadTexture = new WWW (s1 + "Master2.bin");
-			Debug.Log ("Downloaded Bytes:   " + loadTexture.bytesDownloaded);
-			while ((!loadTexture.isDone)) {
+			loadMaster = new WWW (s1 + "Master2.bin");
+			Debug.Log ("Downloaded Bytes:   " + loadMaster.bytesDownloaded);
+			while ((!loadMaster.isDone)) {
 			}
-			if (string.IsNullOrEmpty (loadTexture.error)) {
-				System.IO.File.WriteAllBytes (s2 + "Master2.bin", loadTexture.bytes);
+			if (string.IsNullOrEmpty (loadMaster.error)) {
+				System.IO.File.WriteAllBytes (s2 + "Master2.bin", loadMaster.bytes);
 			} else {
 				Debug.Log ("Fehler beim www lesen");
 			}
 			//----------------------------------
-			loadTexture = new WWW (s1 + "Master3.bin");
-			Debug.Log ("Downloaded Bytes:   " + loadTexture.bytesDownloaded);
-			while ((!loadTexture.isDone)) {
+			loadMaster = new WWW (s1 + "Master3.bin");
+			Debug.Log ("Downloaded Bytes:   " + loadMaster.bytesDownloaded);
+			while ((!loadMaster.isDone)) {
 			}
-			if (string.IsNullOrEmpty (loadTexture.error)) {
-				System.IO.File.WriteAllBytes (s2 + "Master3.bin", loadTexture.bytes);
+			if (string.IsNullOrEmpty (loadMaster.error)) {
+				System.IO.File.WriteAllBytes (s2 + "Master3.bin", loadMaster.bytes);
 			} else {
 				Debug.Log ("Fehler beim www lesen");
 			}
 			//----------------------------------
-			loadTexture = new WWW (s1 + "Master4.bin");
-			Debug.Log ("Downloaded Bytes:   " + loadTexture.bytesDownloaded);
-			while ((!loadTexture.isDone)) {
+			loadMaster = new WWW (s1 + "Master4.bin");
+			Debug.Log ("Downloaded Bytes:   " + loadMaster.bytesDownloaded);
+			while ((!loadMaster.isDone)) {
 			}
-			if (string.IsNullOrEmpty (loadTexture.error)) {
-				System.IO.File.WriteAllBytes (s2 + "Master4.bin", loadTexture.bytes);
+			if (string.IsNullOrEmpty (loadMaster.error)) {
+				System.IO.File.WriteAllBytes (s2 + "Master4.bin", loadMaster.bytes);
 			} else {
 				Debug.Log ("Fehler beim www lesen");
 			}
