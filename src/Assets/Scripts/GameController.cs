@@ -335,8 +335,7 @@ public class GameController : MonoBehaviour
         Initialisieren.StatisticLoad(ref statisticFile, ref stat, ref SkipIntro, ref BigNumbers, ref ShowDots, ref ShowNumbers, ref CreditVisible, ref StatisticVersion,ref contrast);
         Initialisieren.ToPersistent();
         // Initialisiere Tafeln
-        bool temp = Initialisieren.Field_init(ref field, ref fieldPath, ref fieldSolution, 4, difficulty);// hier wird das Level eingestellt
-        if (!temp) { Application.Quit(); }
+        if (!Initialisieren.Field_init(ref field, ref fieldPath, ref fieldSolution, 4, difficulty)) { Application.Quit(); } // hier wird das Level eingestellt
         // SkipIntro
         if (SkipIntro)
         {
@@ -392,8 +391,6 @@ public class GameController : MonoBehaviour
     }
     private static void StartGame()
     {
-        bool temp;
-
         Color otherColor = new Color32(255, 218, 000, 255);
         if (initAnime == false && gameWonAnime == false && gameLostAnime == false && bigAnime == false && smallAnime == false)
         {
@@ -415,8 +412,7 @@ public class GameController : MonoBehaviour
             {
                 TeaserWarning.color = otherColor;
             }
-            temp = Initialisieren.Field_init(ref field, ref fieldPath, ref fieldSolution, difficulty, activeNumber);
-            if (!temp) { Application.Quit(); }
+            if (!Initialisieren.Field_init(ref field, ref fieldPath, ref fieldSolution, difficulty, activeNumber)) { Application.Quit(); }
             creditInit = 0;
             for (int n = 1; n < 7; n++)
             {
@@ -623,8 +619,7 @@ public class GameController : MonoBehaviour
                         if (creditNow < creditShow) { creditShow--; creditTimer = 2; }
                     }
                     if (Math.Abs(creditMax - creditNow) < 300) { creditShow = creditNow; }
-                    String text = String.Format("Credits: {0:0000}/{1:0000}", creditShow, creditMax);
-                    Credit.text = text;
+                    Credit.text = String.Format("Credits: {0:0000}/{1:0000}", creditShow, creditMax);
                     if (CreditVisible)
                     {
                         Credit.enabled = true;
@@ -1395,8 +1390,7 @@ public class GameController : MonoBehaviour
                 {
                     for (int n = 0; n < 4; n++)
                     {
-                        string temp = stat[n, x, 0].ToString() + " / " + stat[n, x, 1].ToString();
-                        statisticText[y++].text = temp;
+                        statisticText[y++].text = stat[n, x, 0].ToString() + " / " + stat[n, x, 1].ToString();
                         if (stat[n, x, 0] == 0) { statisticText[y++].text = "---"; statisticText[y++].text = "---"; }
                         else { statisticText[y++].text = stat[n, x, 2].ToString(); statisticText[y++].text = stat[n, x, 3].ToString(); }
                     }
