@@ -289,7 +289,7 @@ public class GameController : MonoBehaviour
         Application.targetFrameRate = 20;
         Debug.Log(" Drei");
         // Anpassung für Tablets mit schmalerem Seitenverhältnis
-        if ((float)UnityEngine.Screen.width / (float)UnityEngine.Screen.height < 1.4f)
+        if ((float)UnityEngine.Screen.width / UnityEngine.Screen.height < 1.4f)
         {
             float scale = Screen.width / 1280.0f;
             Logo.transform.position = new Vector2(+90.0f * scale, 960.0f * scale - 140.0f * scale);
@@ -1326,7 +1326,7 @@ public class GameController : MonoBehaviour
         if (stat[difficultyStart - 1, hintMax, 1] > 0) { stat[difficultyStart - 1, hintMax, 1]--; }
         undoPointer = 0;
         if (stat[difficultyStart - 1, hintMax, 2] < creditNow || stat[difficultyStart - 1, hintMax, 2] == 0) { stat[difficultyStart - 1, hintMax, 2] = creditNow; }
-        stat[difficultyStart - 1, hintMax, 3] = (int)(((float)stat[difficultyStart - 1, hintMax, 3] * ((float)stat[difficultyStart - 1, hintMax, 0] - 1f) + creditNow) / (float)stat[difficultyStart - 1, hintMax, 0]);
+        stat[difficultyStart - 1, hintMax, 3] = (int)((stat[difficultyStart - 1, hintMax, 3] * (stat[difficultyStart - 1, hintMax, 0] - 1f) + creditNow) / stat[difficultyStart - 1, hintMax, 0]);
         Debug.Log(stat[difficultyStart - 1, hintMax, 0].ToString() + "  " + stat[difficultyStart - 1, hintMax, 1].ToString() + "   " + stat[difficultyStart - 1, hintMax, 2].ToString());
         Initialisieren.StatisticSave(statisticFile, ref stat, ref SkipIntro, ref BigNumbers, ref ShowDots, ref ShowNumbers, ref CreditVisible, ref StatisticVersion, ref contrast);
         Debug.Log(stat[difficultyStart - 1, hintMax, 0].ToString() + "  " + stat[difficultyStart - 1, hintMax, 1].ToString() + "   " + stat[difficultyStart - 1, hintMax, 2].ToString());

@@ -166,7 +166,7 @@ class Motion {
 		buttonListe[UndoButtonPointer].gameObject.SetActive(false);
 		buttonListe[HintButtonPointer].gameObject.SetActive(false);
 
-		float factor=(float)Screen.width/1280f;
+		float factor=Screen.width/1280f;
 		imagesField7[0].transform.position=new Vector2(-300*factor, -300*factor);
 		imagesField1[0].transform.position=new Vector2((field1TargetRedX+tabletOffsetX)*factor, (field1TargetRedY+tabletOffsetY)*factor);
 		imagesField2[0].transform.position=new Vector2((field2TargetRedX+tabletOffsetX)*factor, (field2TargetRedY+tabletOffsetY)*factor);
@@ -259,7 +259,7 @@ class Motion {
 			buttonListe[HintButtonPointer].gameObject.SetActive(true);
 		}
 
-		float factor=(float)Screen.width/1280f;
+		float factor=Screen.width/1280f;
 		imagesField1[0].transform.position=new Vector2((field1TargetX+tabletOffsetX)*factor, (field1TargetY+tabletOffsetY)*factor);
 		imagesField2[0].transform.position=new Vector2((field2TargetX+tabletOffsetX)*factor, (field2TargetY+tabletOffsetY)*factor);
 		imagesField3[0].transform.position=new Vector2((field3TargetX+tabletOffsetX)*factor, (field3TargetY+tabletOffsetY)*factor);
