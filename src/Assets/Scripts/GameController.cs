@@ -1365,7 +1365,7 @@ public class GameController : MonoBehaviour
         if (initAnime == false && gameWonAnime == false && gameLostAnime == false && bigAnime == false && smallAnime == false)
         {
             DisableMain();
-            controlImages[0].enabled = false;
+            controlImages[controlInfoImage].enabled = false;
             ReducedMode = true;
             if (SkipIntro == false) { bigAnime = true; }
             else
@@ -1546,7 +1546,7 @@ public class GameController : MonoBehaviour
             if (SkipIntro == false) { smallAnime = true; }
             else
             {
-                controlImages[0].enabled = true;
+                controlImages[controlInfoImage].enabled = true;
                 EnableMain();
             }
             Debug.Log("Expand Pressed");

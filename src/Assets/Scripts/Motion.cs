@@ -1388,7 +1388,7 @@ class Motion {
 				editTogg.transform.position=new Vector2((MemoryX+tabletOffsetX)*factor2, (MemoryY+tabletOffsetY)*factor2);
 				bombe.transform.position=new Vector2((BombeX+tabletOffsetX)*factor2, (BombeY+tabletOffsetY)*factor2);
 				Credit.transform.position=new Vector2((CreditX+tabletOffsetX)*factor2, (CreditY+tabletOffsetY)*factor2);
-				controlImages[0].enabled = true;
+				controlImages[controlInfoImage].enabled = true;
 			}
 		}
 	}
